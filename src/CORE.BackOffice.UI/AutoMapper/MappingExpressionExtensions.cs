@@ -1,0 +1,14 @@
+using AutoMapper;
+
+namespace CORE.BackOffice.UI.AutoMapper
+{
+    public static class MappingExpressionExtensions
+    {
+        public static IMappingExpression<TSource, TDest> IgnoreAllUnmapped<TSource, TDest>(
+            this IMappingExpression<TSource, TDest> expression)
+        {
+            expression.ForAllMembers(opt => opt.Ignore());
+            return expression;
+        }
+    }
+}

@@ -1,0 +1,355 @@
+using System;
+using System.Collections.Generic;
+using System.ServiceModel;
+using System.Web;
+using System.Web.Mvc;
+using CORE.Application.Interfaces;
+using CORE.BackOffice.UI.Models;
+using CORE.BackOffice.UI.ViewModels.Funcionario;
+using CORE.CrossCutting;
+using CORE.Domain.Entities;
+using AutoMapper;
+using System.IO;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+
+namespace CORE.BackOffice.UI.Controllers
+{
+    public class FuncionarioController : BaseController
+    {
+        public FuncionarioController(IUserApplication userApplication, IProfileApplication ProfileApplication, IProfileXFormApplication ProfileXFormApplication, IFuncionarioApplication customerApplication, IFormApplication FormApplication, IConfigurationApplication configurationApplication) : base(userApplication, ProfileApplication, ProfileXFormApplication, customerApplication, FormApplication, configurationApplication)
+        {
+
+        }
+
+        #region Index
+
+        [HttpGet]
+        public ActionResult Index(string Type)
+        {
+            return View("IndexF", new FuncionarioFilterViewModel());
+        }
+
+        [HttpGet]
+        public ActionResult IndexGet(FuncionarioFilterViewModel customerViewModel)
+        {
+            return View("IndexF", customerViewModel);
+        }
+
+        [HttpPost]
+        public PartialViewResult Index(FuncionarioFilterViewModel customerViewModel)
+        {
+            try
+            {
+                var customers = _funcionarioApplication.Get(Mapper.Map<FuncionarioFilterViewModel, Funcionario>(customerViewModel));
+                var customerViewModelList = Mapper.Map<List<Funcionario>, List<FuncionarioViewModel>>(customers);
+
+
+                if (customerViewModelList.Count > 0)
+                {
+                    return PartialView("_ListFuncionario", customerViewModelList);
+                }
+
+                return PartialView("~/Views/Shared/_MessageRegisterNotFound.cshtml");
+            }
+            catch (Exception ex)
+            {
+                return PartialView("~/Views/Shared/_Error.cshtml", ex.Message);
+            }
+        }
+
+        #endregion
+
+        #region Create
+
+        [HttpGet]
+        public ActionResult Create()
+        {
+            var FuncionarioViewModel = new FuncionarioViewModel();
+
+            FuncionarioViewModel.Cargo = DDLCargo();
+            FuncionarioViewModel.Loja = DDLoja();
+         
+            FuncionarioViewModel.Sexo = DDLSexo();
+            FuncionarioViewModel.EstadoCivil = DDLEstadoCivil();
+            FuncionarioViewModel.TipoConta = DDLTipoConta();
+            FuncionarioViewModel.Estado = DDLEstado();
+ 
+
+            return View("~/Views/Funcionario/CreateF.cshtml", FuncionarioViewModel);
+        }
+
+        [HttpPost]
+        public JsonResult Create(FuncionarioViewModel funcionario)
+        {
+            try
+            {
+                funcionario.CreateUser = idUserCurrent;
+                var funcionarioDomain = Mapper.Map<FuncionarioViewModel, Funcionario>(funcionario);
+                
+                if (funcionario.IdExperienciaVencer > 0)
+                {
+                    funcionarioDomain.UserCienteVencExperiencia = idUserCurrent;
+                }
+                else
+                {
+                    funcionarioDomain.UserCienteVencExperiencia = null;
+                }
+
+                var IdfuncionarioReturno = _funcionarioApplication.Create(funcionarioDomain);
+
+                var status = StatusReturn.Success;
+
+                return Json(new { status = status.ToString(), type = "Funcionário", message = Messages.CreateSuccess });
+            }
+            catch (FaultException exception)
+            {
+                var status = StatusReturn.Warning;
+                return Json(new { status = status.ToString(), type = "Funcionário", message = exception.Message });
+            }
+            catch (Exception exception)
+            {
+                var status = StatusReturn.Error;
+                return Json(new { status = status.ToString(), type = "Funcionário", message = exception.Message });
+            }
+
+        }
+
+
+        #endregion
+
+        #region Detail
+
+        [HttpGet]
+        public ActionResult Detail(int Id)
+        {
+            var FuncionarioViewModel = Mapper.Map<Funcionario, FuncionarioViewModel>(_funcionarioApplication.GetById(Id));
+            return View(FuncionarioViewModel);
+        }
+
+        #endregion
+
+        #region Edit
+
+        [HttpGet]
+        public ActionResult Edit(int Id)
+        {
+            var FuncionarioViewModel = Mapper.Map<Funcionario, FuncionarioViewModel>(_funcionarioApplication.GetById(Id));
+            FuncionarioViewModel.Loja = DDLoja(FuncionarioViewModel.IdLoja);
+            FuncionarioViewModel.Cargo = DDLCargo(FuncionarioViewModel.IdCargo);
+            FuncionarioViewModel.Sexo = DDLSexo(FuncionarioViewModel.IdSexo);
+            FuncionarioViewModel.EstadoCivil = DDLEstadoCivil();
+            FuncionarioViewModel.TipoConta = DDLTipoConta();
+            FuncionarioViewModel.Estado = DDLEstado();
+            FuncionarioViewModel.ExperienviaVencer = DDLExperienviaVencer();
+
+            return View(FuncionarioViewModel);
+        }
+
+        [HttpPost]
+        public JsonResult Edit(FuncionarioViewModel funcionario)
+        {
+            try
+            {
+                funcionario.UserModified = idUserCurrent;
+                var funcionarioDomain = Mapper.Map<FuncionarioViewModel, Funcionario>(funcionario);
+                if (funcionario.IdExperienciaVencer > 0)
+                {
+                    funcionarioDomain.UserCienteVencExperiencia = idUserCurrent;
+                }
+                else
+                {
+                    funcionarioDomain.UserCienteVencExperiencia = null;
+                }
+
+                _funcionarioApplication.Edit(funcionarioDomain);
+                var status = StatusReturn.Success;
+
+                return Json(new { status = status.ToString(), type = "Funcionário", message = Messages.EditSuccess });
+            }
+            catch (FaultException exception)
+            {
+                var status = StatusReturn.Warning;
+                return Json(new { status = status.ToString(), type = "Funcionário", message = exception.Message });
+            }
+            catch (Exception exception)
+            {
+                var status = StatusReturn.Error;
+                return Json(new { status = status.ToString(), type = "Funcionário", message = exception.Message });
+            }
+        }
+
+        #endregion
+        #region Delete
+
+        [HttpPost]
+        public ActionResult Delete(int Id)
+        {
+            try
+            {
+                _funcionarioApplication.Delete(Id);
+                var status = StatusReturn.Success;
+                return Json(new { status = status.ToString(), type = "Funcionário", message = Messages.DeleteSuccess });
+            }
+            catch (FaultException exception)
+            {
+                var status = StatusReturn.Warning;
+                return Json(new { status = status.ToString(), type = "Funcionário", message = exception.Message });
+            }
+            catch (Exception exception)
+            {
+                var status = StatusReturn.Error;
+                return Json(new { status = status.ToString(), type = "Funcionário", message = exception.Message });
+            }
+        }
+
+        #endregion
+
+        #region ExportToExcel
+
+        [HttpPost]
+        public ActionResult ExportToExcel(FuncionarioFilterViewModel customerViewModel)
+        {
+            var customers = _funcionarioApplication.Get(Mapper.Map<FuncionarioFilterViewModel, Funcionario>(customerViewModel));
+            var customerViewModelList = Mapper.Map<List<Funcionario>, List<FuncionarioViewModel>>(customers);
+
+            var gridView = new GridView();
+            gridView.DataSource = customerViewModelList;
+            gridView.DataBind();
+
+            Response.ClearContent();
+            Response.Buffer = true;
+            Response.AddHeader("content-disposition", "attachment; filename=MyExcelFile.xls");
+            Response.ContentType = "application/ms-excel";
+            Response.Charset = "";
+
+            var stringWrite = new StringWriter();
+            var htmlWrite = new HtmlTextWriter(stringWrite);
+
+            gridView.RenderControl(htmlWrite);
+            Response.Output.Write(stringWrite.ToString());
+
+            Response.Flush();
+            Response.End();
+
+            return View("Export");
+        }
+
+
+
+        #endregion
+
+        #region FileUpload
+        [HttpPost]
+        public ActionResult FileUpload(List<HttpPostedFileBase> files, int IdFuncionario)
+        {
+            try
+            {
+                var ListDocumentoView = new List<DocumentoViewModel>();
+                var i = 0;
+
+                if (files != null)
+                {
+                    foreach (var file in files)
+                    {
+                        var fileName = string.Format("{0}-{1}-{2}-{3}", DateTime.Now.ToString("yyyyMMddhhmmss"), IdFuncionario, i, Path.GetFileName(file.FileName));
+                        i++;
+                        if (file != null && file.ContentLength > 0)
+                        {
+                            var path = Server.MapPath("~/File/Uploads");
+                            var filePath = Path.Combine(path, fileName);
+                            var directoryExists = Directory.Exists(path);
+
+                            if (!directoryExists)
+                            { Directory.CreateDirectory(path); }
+
+                            var IdDocumentoReturno =
+                                _documentoApplication.Create(new Documento
+                                {
+                                    IdFuncionario = IdFuncionario,
+                                    Caminho = filePath,
+                                    Extensao = file.ContentType,
+                                    Nome = Path.GetFileName(file.FileName),
+                                    CreateUser = idUserCurrent
+                                });
+
+
+                            file.SaveAs(filePath);
+
+                            ListDocumentoView.Add(new DocumentoViewModel()
+                            {
+                                IdDocumento = IdDocumentoReturno,
+                                Nome = Path.GetFileName(file.FileName)
+                            });
+                        }
+                    }
+                }
+
+                else
+                { throw new FaultException("Necessário selecionar ao menos 1 arquivo!"); }
+
+                return Json(new
+                {
+                    DocumentoViewModel = ListDocumentoView,
+                    status = StatusReturn.Success.ToString(),
+                    type = "Funcionário",
+                    message = Messages.DeleteSuccess
+                });
+
+
+
+            }
+            catch (FaultException exception)
+            {
+
+                return Json(new
+                {
+                    DocumentoViewModel = new List<DocumentoViewModel>(),
+                    status = StatusReturn.Warning.ToString(),
+                    type = "Funcionário",
+                    message = exception.Message
+                });
+            }
+            catch (Exception exception)
+            {
+
+                return Json(new
+                {
+                    DocumentoViewModel = new List<DocumentoViewModel>(),
+                    status = StatusReturn.Error.ToString(),
+                    type = "Funcionário",
+                    message = exception.Message
+                });
+            }
+        }
+
+        #endregion
+
+        #region FileDownload
+
+        [HttpGet]
+        public ActionResult FileDownload(int idDocumento)
+        {
+            try
+            {
+                if (idDocumento == 0)
+                    return null;
+
+                var documentoDomain = _documentoApplication.GetById(idDocumento);
+
+                byte[] fileBytes = System.IO.File.ReadAllBytes(documentoDomain.Caminho);
+                return File(fileBytes, documentoDomain.Extensao, documentoDomain.Nome);
+            }
+            catch (FaultException exception)
+            {
+                return null;
+            }
+        }
+        #endregion
+    }
+
+    public class Remessa
+    {
+        public IEnumerable<HttpPostedFileBase> files { get; set; }
+    }
+}

@@ -1,0 +1,19 @@
+using CORE.CrossCutting;
+using System.ComponentModel.DataAnnotations;
+
+namespace CORE.BackOffice.UI.ViewModels.User
+{
+    public class ChangePasswordViewModel
+    {
+        [Required(ErrorMessageResourceType = typeof(Messages), ErrorMessageResourceName = "ReqEmail")]
+        [DataType(DataType.EmailAddress)]
+        [Display(Name = "Senha")]
+        public string Password { get; set; }
+
+        [Display(Name = "Nova senha")]
+        public string NewPassword { get; set; }
+
+        [Display(Name = "Confirme nova senha")]
+        public string ConfirmNewPassword { get; set; }
+    }
+}

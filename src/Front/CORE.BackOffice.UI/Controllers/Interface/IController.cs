@@ -1,0 +1,6 @@
+namespace CORE.BackOffice.UI.Controllers.Interface
+{
+    public class IController
+    {
+    }
+}

@@ -1,0 +1,24 @@
+using CORE.BackOffice.UI.CrossCutting;
+using System.Web;
+using System.ComponentModel.DataAnnotations;
+using CORE.CrossCutting;
+using CORE.BackOffice.UI.CrossCutting.Providers;
+using System.Web.Mvc;
+
+namespace CORE.BackOffice.UI.ViewModels.Profile
+{
+    public class ProfileFilterViewModel : BaseViewModel
+    {
+        public ProfileFilterViewModel()
+        {
+
+        }
+
+        [Display(Name = "Id")]
+        public int ID_PROFILE { get; set; }
+
+        [Display(Name = "Nome")]
+        public string NAME_PROFILE { get; set; }
+
+    }
+}
