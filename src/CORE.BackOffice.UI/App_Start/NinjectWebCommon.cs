@@ -9,10 +9,6 @@ using Ninject;
 using Ninject.Web.Common;
 using System;
 using System.Web;
-using CORE.Domain.Interfaces.Repository.Query;
-using CORE.Domain.Interfaces.Service.Query;
-using CORE.Domain.Repository.Query;
-using CORE.Domain.Service.Query;
 using CORE.Application.Interfaces;
 using CORE.Application.Services;
 

@@ -1,10 +1,6 @@
 using AutoMapper;
 using CORE.BackOffice.UI.AutoMapper;
-using CORE.BackOffice.UI.ViewModels.Config.Masks;
-using CORE.BackOffice.UI.ViewModels.Config.MessageError;
-using CORE.CrossCutting.Extension;
 using CORE.Domain.Entities;
-using CORE.Domain.Entities.Projections;
 using System.Linq.Expressions;
 using System.Security;
 

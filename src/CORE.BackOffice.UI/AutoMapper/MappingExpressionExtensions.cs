@@ -7,7 +7,7 @@ namespace CORE.BackOffice.UI.AutoMapper
         public static IMappingExpression<TSource, TDest> IgnoreAllUnmapped<TSource, TDest>(
             this IMappingExpression<TSource, TDest> expression)
         {
-            expression.ForAllMembers(opt => opt.Ignore());
+            expression.ForAllOtherMembers(opt => opt.Ignore());
             return expression;
         }
     }

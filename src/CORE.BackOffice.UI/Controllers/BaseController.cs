@@ -113,6 +113,7 @@ namespace CORE.BackOffice.UI.Controllers
                             }
                             break;
                         case "EXPORTTOEXCEL":
+                        case "EXPORT":
                             access = user.Profile.ProfileXForm.Any(x => x.Form.Name.Equals(controllerName) && x.FlSearch == true);
                             if (access)
                             {

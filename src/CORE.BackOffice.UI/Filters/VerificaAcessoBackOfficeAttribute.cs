@@ -1,4 +1,3 @@
-using CORE.Application.ViewModels;
 using CORE.BackOffice.UI.DI;
 using CORE.Domain.Entities;
 using CORE.Domain.Interfaces.Services;

@@ -5,15 +5,11 @@ using System.Collections.Generic;
 using System.Web;
 using System.Web.Mvc;
 using CORE.Application.Interfaces;
-using CORE.CrossCutting.Extension;
 using AutoMapper;
 using CORE.BackOffice.UI.Filters;
 using CORE.BackOffice.UI.Models;
-using CORE.Domain.ValueObjects;
 using CORE.BackOffice.UI.ViewModels.Profile;
 using CORE.Domain.Entities;
-using CORE.Domain.Entities.Projections;
-using CORE.CrossCutting.Settings;
 using CORE.CrossCutting;
 
 #endregion

@@ -4,7 +4,6 @@ using AutoMapper;
 using CORE.BackOffice.UI.Filters;
 using CORE.BackOffice.UI.Models;
 using CORE.BackOffice.UI.ViewModels.User;
-using CORE.Domain.Entities.Projections;
 using System;
 using System.Collections.Generic;
 using System.Web.Mvc;

@@ -1,4 +1,3 @@
-using CORE.CrossCutting.Commons;
 using System.Web;
 using System.Web.Routing;
 using CORE.BackOffice.UI;

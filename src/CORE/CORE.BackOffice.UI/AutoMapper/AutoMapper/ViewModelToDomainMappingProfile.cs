@@ -24,7 +24,7 @@ namespace CORE.BackOffice.UI.AutoMapper.AutoMapper
             get { return "ViewModelToDomainMappingProfile"; }
         }
 
-        protected override void Configure()
+        public ViewModelToDomainMappingProfile()
         {
             CreateMap<UserFilterViewModel, Domain.Entities.User>()
                 .ForMember(ent => ent.Profile,

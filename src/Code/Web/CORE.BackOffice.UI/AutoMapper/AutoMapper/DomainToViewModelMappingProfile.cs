@@ -23,7 +23,7 @@ namespace CORE.BackOffice.UI.AutoMapper.AutoMapper
         {
             get { return "DomainToViewModelMappingProfile"; }
         }   
-        protected override void Configure()
+        public DomainToViewModelMappingProfile()
         {
             //Mappinng usado para filtro de tela de listagem geral
             CreateMap<User, UserFilterViewModel>()

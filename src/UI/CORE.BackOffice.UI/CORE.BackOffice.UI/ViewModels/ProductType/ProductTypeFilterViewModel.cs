@@ -1,8 +1,6 @@
-using CORE.BackOffice.UI.CrossCutting;
 using System.Web;
 using System.ComponentModel.DataAnnotations;
 using CORE.CrossCutting;
-using CORE.BackOffice.UI.CrossCutting.Providers;
 using System.Web.Mvc;
 
 namespace CORE.BackOffice.UI.ViewModels.ProductType

@@ -1,0 +1,13 @@
+namespace CORE.Domain.Entities
+{
+    public class Loja
+    {
+        public int IdLoja { get; set; }
+        public string Nome { get; set; }
+        public string CNPJ { get; set; }
+        public string Descricao { get; set; }
+        public bool? FlActive { get; set; }
+        public int CreateUser { get; set; }
+        public int? UserModified { get; set; }
+    }
+}
