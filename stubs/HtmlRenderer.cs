@@ -58,7 +58,7 @@ namespace TheArtOfDev.HtmlRenderer.PdfSharp
             text = WebUtility.HtmlDecode(Regex.Replace(text, "<[^>]*>", ""));
             foreach (var line in text.Split('\n'))
             {
-                var trimmed = line.Trim().TrimEnd('|').Trim();
+                var trimmed = line.Trim().TrimEnd('|', ' ');
                 if (trimmed.Length > 0)
                     yield return trimmed;
             }

@@ -5,7 +5,9 @@ document.addEventListener('submit', function (e) {
     var form = e.target;
     if (!form.classList.contains('ajax') || (e.submitter && e.submitter.hasAttribute('formaction'))) return;
     e.preventDefault();
-    enviar(form.action, new FormData(form), form.getAttribute('data-alvo'));
+    var dados = new FormData(form);
+    form.querySelectorAll('input[type=file]').forEach(function (i) { if (!i.files.length) dados.delete(i.name); });
+    enviar(form.action, dados, form.getAttribute('data-alvo'));
 });
 
 document.addEventListener('click', function (e) {

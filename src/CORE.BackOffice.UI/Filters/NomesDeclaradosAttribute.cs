@@ -12,7 +12,7 @@ namespace CORE.BackOffice.UI.Filters
         public override void OnActionExecuting(ActionExecutingContext filterContext)
         {
             filterContext.RouteData.Values["controller"] = filterContext.ActionDescriptor.ControllerDescriptor.ControllerName;
-            filterContext.RouteData.Values["action"] = filterContext.ActionDescriptor.ActionName;
+            filterContext.RouteData.Values["action"] = ((ReflectedActionDescriptor)filterContext.ActionDescriptor).MethodInfo.Name;
         }
     }
 }

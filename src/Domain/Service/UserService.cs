@@ -3,7 +3,9 @@ using CORE.Domain.Entities;
 using CORE.Domain.Interfaces.Repositories;
 using CORE.Domain.Interfaces.Services;
 using System;
+using System.Configuration;
 using System.IO;
+using System.Net.Configuration;
 using System.Net.Mail;
 using System.ServiceModel;
 
@@ -59,9 +61,12 @@ namespace CORE.Domain.Service
             using (var smtp = new SmtpClient())
             using (var mensagem = new MailMessage())
             {
+                // O SmtpClient do Mono não lê a forma de entrega do Web.config: ela é lida aqui; a pasta é relativa ao site
+                var configuracao = (SmtpSection)ConfigurationManager.GetSection("system.net/mailSettings/smtp");
+                smtp.DeliveryMethod = configuracao.DeliveryMethod;
                 if (smtp.DeliveryMethod == SmtpDeliveryMethod.SpecifiedPickupDirectory)
                 {
-                    smtp.PickupDirectoryLocation = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, smtp.PickupDirectoryLocation);
+                    smtp.PickupDirectoryLocation = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, configuracao.SpecifiedPickupDirectory.PickupDirectoryLocation);
                     Directory.CreateDirectory(smtp.PickupDirectoryLocation);
                 }
                 mensagem.To.Add(usuario.Email);

@@ -47,7 +47,7 @@ namespace CORE.Infrastructure.Repositories
         public int Create(T entity)
         {
             return Run(c => c.ExecuteScalar<int>(string.Format("insert into {0} ({1}) values (@{2}) returning {3}",
-                _table, string.Join(", ", _insert), string.Join(", @", _insert), _key), entity));
+                _table, string.Join(", ", _insert), string.Join(", @", _insert), _key), Parametros(entity)));
         }
 
         /// <summary>
@@ -56,7 +56,7 @@ namespace CORE.Infrastructure.Repositories
         public void Edit(T entity)
         {
             var set = _update.Select(x => x.Contains("=") ? x : x + " = @" + x);
-            Run(c => c.Execute(string.Format("update {0} set {1} where {2} = @{2}", _table, string.Join(", ", set), _key), entity));
+            Run(c => c.Execute(string.Format("update {0} set {1} where {2} = @{2}", _table, string.Join(", ", set), _key), Parametros(entity)));
         }
 
         public void Delete(int id)
@@ -69,6 +69,17 @@ namespace CORE.Infrastructure.Repositories
             {
                 throw new FaultException("Registro em uso por outro cadastro: não pode ser excluído!");
             }
+        }
+
+        /// <summary>
+        /// Os valores simples da entidade; as navegações (User, Profile, listas) não são colunas
+        /// </summary>
+        private static DynamicParameters Parametros(T entity)
+        {
+            var parametros = new DynamicParameters();
+            foreach (var propriedade in typeof(T).GetProperties().Where(x => x.PropertyType.IsValueType || x.PropertyType == typeof(string)))
+                parametros.Add(propriedade.Name, propriedade.GetValue(entity));
+            return parametros;
         }
 
         protected virtual List<T> Query(string sql, object param)
