@@ -8,6 +8,8 @@ using System.Net.Http;
 using System.Text.RegularExpressions;
 using Xunit;
 
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace CORE.BackOffice.Tests
 {
     /// <summary>
@@ -80,6 +82,17 @@ namespace CORE.BackOffice.Tests
         {
             using (var connection = new NpgsqlConnection(Db))
                 connection.Execute(sql, param);
+        }
+
+        /// <summary>
+        /// Cadastra pelo site (como o administrador) um usuário ativo do perfil; devolve o login
+        /// </summary>
+        public static string NovoUsuario(string senha, int idProfile = 1)
+        {
+            var login = Unico("u");
+            Assert.Contains("Success", Entrar().Post("/User/Create", "NAME_USER", "Usuario " + login, "LOGIN_USER", login, "EMAIL", login + "@teste.com",
+                "DOCUMENT", "1", "PASSWORD_USER", senha, "ID_PROFILE", idProfile.ToString(), "FL_ACTIVE", "true", "FL_ACTIVE", "false"));
+            return login;
         }
 
         /// <summary>
