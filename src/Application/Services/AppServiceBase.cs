@@ -1,13 +1,12 @@
-using CORE.Application.Interfaces;
 using CORE.Domain.Interfaces.Services;
 using System.Collections.Generic;
 
 namespace CORE.Application.Services
 {
     /// <summary>
-    /// Operações de aplicação comuns aos cadastros, repassadas ao serviço de domínio
+    /// Operações de aplicação comuns aos cadastros (as mesmas do serviço de domínio), repassadas a ele
     /// </summary>
-    public class AppServiceBase<T> : IAppServiceBase<T> where T : class
+    public class AppServiceBase<T> : IServiceBase<T> where T : class
     {
         protected readonly IServiceBase<T> _service;
 

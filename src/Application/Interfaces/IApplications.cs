@@ -1,29 +1,17 @@
 using CORE.Domain.Entities;
+using CORE.Domain.Interfaces.Services;
 using System.Collections.Generic;
 
 namespace CORE.Application.Interfaces
 {
-    /// <summary>
-    /// Operações de aplicação comuns aos cadastros
-    /// </summary>
-    public interface IAppServiceBase<T> where T : class
-    {
-        List<T> Get();
-        List<T> Get(T filter);
-        T GetById(int id);
-        int Create(T entity);
-        void Edit(T entity);
-        void Delete(int id);
-    }
-
-    public interface IUserApplication : IAppServiceBase<User>
+    public interface IUserApplication : IServiceBase<User>
     {
         User SignIn(User user);
         void ChangePassword(User user, string newPassword);
         void ResetPassword(string email);
     }
 
-    public interface IFuncionarioApplication : IAppServiceBase<Funcionario>
+    public interface IFuncionarioApplication : IServiceBase<Funcionario>
     {
         List<Funcionario> PrazoDeExperienciaProximoDoVencimento(int idCompany);
     }
@@ -57,8 +45,8 @@ namespace CORE.Application.Interfaces
         Documento GetById(int id);
     }
 
-    public interface IProfileApplication : IAppServiceBase<Profile> { }
-    public interface ICargoApplication : IAppServiceBase<Cargo> { }
-    public interface ILojaApplication : IAppServiceBase<Loja> { }
+    public interface IProfileApplication : IServiceBase<Profile> { }
+    public interface ICargoApplication : IServiceBase<Cargo> { }
+    public interface ILojaApplication : IServiceBase<Loja> { }
     public interface IMapApplication { }
 }
