@@ -127,7 +127,9 @@ namespace CORE.BackOffice.Tests
                 Assert.EndsWith("/Home/AccessDenied", usuario.Send(HttpMethod.Get, negado).RequestMessage.RequestUri.AbsolutePath);
             Assert.EndsWith("/Home/AccessDenied", usuario.PostResponse("/User/Delete/1").RequestMessage.RequestUri.AbsolutePath);
 
-            Site.Execute("delete from profilexform where IdProfile = @idPerfil", new { idPerfil });
+            var direito = Site.Scalar<string>("select IdProfileXForm from profilexform where IdProfile = @idPerfil", new { idPerfil });
+            Assert.Contains("Success", admin.Post("/ProfileForm/Edit/" + direito, "ID_PROFILE_X_FORM", direito, "ID_PROFILE", idPerfil.ToString(), "ID_FORM", "1",
+                "FL_SEARCH", "true", "FL_CREATE", "false", "FL_UPDATE", "false", "FL_DELETE", "false", "FL_ACTIVE", "false"));
             Assert.EndsWith("/Home/AccessDenied", usuario.Send(HttpMethod.Get, "/User").RequestMessage.RequestUri.AbsolutePath);
         }
 

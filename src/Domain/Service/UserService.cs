@@ -23,7 +23,7 @@ namespace CORE.Domain.Service
         }
 
         /// <summary>
-        /// Usuário ativo do login informado, com o perfil, os acessos do perfil e suas telas; null se não houver
+        /// Usuário ativo do login informado, com o perfil, os acessos ativos do perfil e suas telas; null se não houver
         /// </summary>
         public User SignIn(User user)
         {
@@ -31,7 +31,7 @@ namespace CORE.Domain.Service
             if (usuario == null || usuario.FlActive != true)
                 return null;
 
-            usuario.Profile.ProfileXForm = _profileXFormRepository.Get(new ProfileXForm { IdProfile = usuario.IdProfile });
+            usuario.Profile.ProfileXForm = _profileXFormRepository.Get(new ProfileXForm { IdProfile = usuario.IdProfile, FlActive = true });
             return usuario;
         }
 
