@@ -36,7 +36,7 @@ http {
       fastcgi_param SCRIPT_FILENAME \$document_root\$fastcgi_script_name; fastcgi_param PATH_INFO ""; } }
 }
 CONF
-    fastcgi-mono-server4 /applications=/:"$web"/ /socket=tcp:127.0.0.1:"$fcgi" > "$run/fastcgi.log" 2>&1 &
+    nohup fastcgi-mono-server4 /applications=/:"$web"/ /socket=tcp:127.0.0.1:"$fcgi" > "$run/fastcgi.log" 2>&1 &
     echo $! > "$run/fastcgi.pid"
     nginx -c "$run/nginx.conf" -p "$run"
     # a primeira requisição compila as views: espera o site responder
