@@ -13,7 +13,7 @@ namespace CORE.BackOffice.UI
             object actualValue = null;
             try
             {
-                actualValue = Convert.ToDecimal(valueResult.AttemptedValue, CultureInfo.CurrentCulture);
+                actualValue = Convert.ToDecimal(valueResult?.AttemptedValue, CultureInfo.CurrentCulture);
             }
             catch (FormatException e)
             {

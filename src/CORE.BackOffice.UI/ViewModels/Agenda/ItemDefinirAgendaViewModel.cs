@@ -10,7 +10,7 @@ namespace CORE.BackOffice.UI.ViewModels.Agenda
         public int Id { get; set; }
         [Required(ErrorMessage = "*"), Display(Name = "Dia da Semana")]
         public string Dia { get; set; }
-        [Required(ErrorMessage = "*"), Display(Name = "Intervalo"), DisplayFormat(DataFormatString = "{0:hh\\:mm}", ApplyFormatInEditMode = true), Range(1, 999)]
+        [Required(ErrorMessage = "*"), Display(Name = "Intervalo"), DisplayFormat(DataFormatString = "{0:hh\\:mm}", ApplyFormatInEditMode = true), Range(typeof(TimeSpan), "00:01", "16:39")]
         public TimeSpan Intervalo { get; set; }
         [Required(ErrorMessage = "*"), Display(Name = "Consultório")]
         public string Consultorio { get; set; }
@@ -28,16 +28,16 @@ namespace CORE.BackOffice.UI.ViewModels.Agenda
         [Required(ErrorMessage = "*"), Display(Name = "Até")]
         [DisplayFormat(DataFormatString = "{0:hh\\:mm}", ApplyFormatInEditMode = true)]
         public TimeSpan HoraFim1 { get; set; }
-        [Required(ErrorMessage = "*"), Display(Name = "2º Período")]
+        [Display(Name = "2º Período")]
         [DisplayFormat(DataFormatString = "{0:hh\\:mm}", ApplyFormatInEditMode = true)]
         public TimeSpan? HoraInicio2 { get; set; }
-        [Required(ErrorMessage = "*"), Display(Name = "Até")]
+        [Display(Name = "Até")]
         [DisplayFormat(DataFormatString = "{0:hh\\:mm}", ApplyFormatInEditMode = true)]
         public TimeSpan? HoraFim2 { get; set; }
-        [Required(ErrorMessage = "*"), Display(Name = "3º Período")]
+        [Display(Name = "3º Período")]
         [DisplayFormat(DataFormatString = "{0:hh\\:mm}", ApplyFormatInEditMode = true)]
         public TimeSpan? HoraInicio3 { get; set; }
-        [Required(ErrorMessage = "*"), Display(Name = "Até")]
+        [Display(Name = "Até")]
         [DisplayFormat(DataFormatString = "{0:hh\\:mm}", ApplyFormatInEditMode = true)]
         public TimeSpan? HoraFim3 { get; set; }
     }

@@ -5,8 +5,8 @@ namespace CORE.BackOffice.UI.ViewModels.User
 {
     public class ChangePasswordViewModel
     {
-        [Required(ErrorMessageResourceType = typeof(Messages), ErrorMessageResourceName = "ReqEmail")]
-        [DataType(DataType.EmailAddress)]
+        [Required(ErrorMessageResourceType = typeof(Messages), ErrorMessageResourceName = "ReqPassWord")]
+        [DataType(DataType.Password)]
         [Display(Name = "Senha")]
         public string Password { get; set; }
 

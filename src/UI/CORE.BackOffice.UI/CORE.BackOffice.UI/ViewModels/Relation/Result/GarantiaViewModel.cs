@@ -1,3 +1,4 @@
+using System;
 using System.Web;
 using System.ComponentModel.DataAnnotations;
 using System.Web.Mvc;
@@ -11,13 +12,13 @@ namespace CORE.BackOffice.UI.ViewModels.Relation.Result
         public string Produto { get; set; }
 
         [Display(Name = "Nome da instituição garantidora")]
-        public decimal Instituicao { get; set; }
+        public string Instituicao { get; set; }
 
         [Display(Name = "Código identificador da garantia")]
         public decimal IdDaGarantia { get; set; }
 
         [Display(Name = "Data de vencimento da garantia")]
-        public decimal DataDeVencimento { get; set; }
+        public DateTime DataDeVencimento { get; set; }
 
         [Display(Name = "valor garantido")]
         public double Valor { get; set; }
@@ -26,7 +27,7 @@ namespace CORE.BackOffice.UI.ViewModels.Relation.Result
         public decimal ProdutoCoberto { get; set; }
 
         [Display(Name = "Link para a garantia em questão")]
-        public double LinkParaGarantia { get; set; }
+        public string LinkParaGarantia { get; set; }
        
     }
 }
