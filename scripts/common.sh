@@ -32,6 +32,8 @@ http {
   uwsgi_temp_path $run/uwsgi; scgi_temp_path $run/scgi;
   client_max_body_size 20m;
   server { listen 127.0.0.1:$http; root $web;
+    # App_Data (documentos enviados, e-mails) não é servida, como no IIS; o Mono a serviria
+    location ~* ^/app_data/ { return 404; }
     location / { fastcgi_pass 127.0.0.1:$fcgi; include /etc/nginx/fastcgi_params;
       fastcgi_param SCRIPT_FILENAME \$document_root\$fastcgi_script_name; fastcgi_param PATH_INFO ""; } }
 }

@@ -67,13 +67,21 @@ namespace CORE.BackOffice.Tests
         }
 
         [Fact]
-        public void TelaPesquisadaEAlterada()
+        public void TelaCriadaPesquisadaAlteradaExportadaEExcluida()
         {
             var site = Site.Entrar();
 
             Assert.Contains("Funcion", site.Post("/Form", "NAME_FORM", "funcio", "ID_FORM", "-1"));
             Assert.Contains("Success", site.Post("/Form/Edit/12", "ID_FORM", "12", "NAME_FORM", "Loja", "DESC_FORM", "Lojas da rede", "ICON_FORM", "store", "FL_ACTIVE", "true"));
             Assert.Contains("Lojas da rede", site.Post("/Form", "DESC_FORM", "DA REDE"));
+
+            var nome = Site.Unico("Tela");
+            var id = Site.Scalar<int>("select max(IdForm) + 1 from form").ToString();
+            Assert.Contains("Success", site.Post("/Form/Create", "ID_FORM", id, "NAME_FORM", nome, "DESC_FORM", "Nova tela", "ICON_FORM", "x", "FL_ACTIVE", "true"));
+            Assert.Equal(nome, Site.Scalar<string>("select Name from form where IdForm = " + id));
+            Assert.Contains(nome, site.PostResponse("/Form/Export", "NAME_FORM", nome).Content.ReadAsStringAsync().Result);
+            Assert.Contains("Success", site.Post("/Form/Delete/" + id));
+            Assert.Equal(0, Site.Scalar<int>("select count(*) from form where IdForm = " + id));
         }
 
         [Fact]

@@ -80,7 +80,7 @@ namespace CORE.BackOffice.Tests
             var arquivo = new ByteArrayContent(binario);
             arquivo.Headers.ContentType = new System.Net.Http.Headers.MediaTypeHeaderValue("application/octet-stream");
             var envio = new MultipartFormDataContent { { new StringContent(id), "IdFuncionario" },
-                { arquivo, "files", "dados.bin" }, { new StringContent("texto"), "files", "nota.txt" } };
+                { arquivo, "files", "dados.bin" }, { new StringContent("texto", System.Text.Encoding.UTF8, "text/html"), "files", "nota.txt" } };
             var resposta = site.Send(HttpMethod.Post, "/Funcionario/FileUpload", envio).Content.ReadAsStringAsync().Result;
             Assert.Contains("Success", resposta);
             Assert.Equal(2, Site.Scalar<int>("select count(*) from documento where IdFuncionario = " + id));
@@ -90,6 +90,11 @@ namespace CORE.BackOffice.Tests
             var baixado = site.Send(HttpMethod.Get, "/Funcionario/FileDownload?idDocumento=" + idDocumento);
             Assert.Equal(binario, baixado.Content.ReadAsByteArrayAsync().Result);
             Assert.Equal("dados.bin", baixado.Content.Headers.ContentDisposition.FileName);
+
+            // o arquivo guardado não é servido pelo site, e o tipo na volta vem do nome, não do que o navegador mandou
+            var nota = Site.Scalar<string>("select IdDocumento || '|' || Caminho from documento where IdFuncionario = " + id + " and Nome = 'nota.txt'").Split('|');
+            Assert.NotEqual(System.Net.HttpStatusCode.OK, site.Send(HttpMethod.Get, nota[1].Substring(Environment.GetEnvironmentVariable("CORE_WEB").Length)).StatusCode);
+            Assert.Equal("text/plain", site.Send(HttpMethod.Get, "/Funcionario/FileDownload?idDocumento=" + nota[0]).Content.Headers.ContentType.MediaType);
 
             var semArquivo = site.Send(HttpMethod.Post, "/Funcionario/FileUpload", new MultipartFormDataContent { { new StringContent(id), "IdFuncionario" } });
             Assert.Contains("Necessário selecionar ao menos 1 arquivo!", semArquivo.Content.ReadAsStringAsync().Result);

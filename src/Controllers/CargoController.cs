@@ -84,8 +84,9 @@ namespace CORE.BackOffice.UI.Controllers
                 CargoModel = Mapper.Map<Cargo, CargoViewModel>(_cargoApplication.GetById(Id));
 
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                return PartialView("~/Views/Shared/_Error.cshtml", ex.Message);
             }
 
             return View(CargoModel);

@@ -53,27 +53,27 @@ namespace CORE.BackOffice.UI.Controllers
         [HttpGet]
         public ActionResult Create()
         {
-            return View(new ProfileViewModel());
+            return View(new FormViewModel());
         }
         [HttpPost]
-        public JsonResult Create(ProfileViewModel profile)
+        public JsonResult Create(FormViewModel form)
         {
             try
             {
-                profile.CreateUser = idUserCurrent;
-                var returnValue = _profileApplication.Create(Mapper.Map<ProfileViewModel, CORE.Domain.Entities.Profile>(profile));
+                form.CREATE_USER = idUserCurrent;
+                var returnValue = _formApplication.Create(Mapper.Map<FormViewModel, Form>(form));
                 var status = StatusReturn.Success;
-                return Json(new { Status = status.ToString(), modalCode = "Perfil", Message = Messages.CreateSuccess });
+                return Json(new { Status = status.ToString(), modalCode = "Tela", Message = Messages.CreateSuccess });
             }
             catch (FaultException ex)
             {
                 var status = StatusReturn.Warning;
-                return Json(new { Status = status.ToString(), modalCode = "Perfil", Message = ex.Message });
+                return Json(new { Status = status.ToString(), modalCode = "Tela", Message = ex.Message });
             }
             catch (Exception ex)
             {
                 var status = StatusReturn.Error;
-                return Json(new { Status = status.ToString(), modalCode = "Perfil", Message = ex.Message });
+                return Json(new { Status = status.ToString(), modalCode = "Tela", Message = ex.Message });
             }
         }
 
@@ -86,8 +86,9 @@ namespace CORE.BackOffice.UI.Controllers
             {
                 formModel = Mapper.Map<Form, CORE.BackOffice.UI.ViewModels.Form.FormViewModel>(_formApplication.GetById(Id));
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                return PartialView("~/Views/Shared/_Error.cshtml", ex.Message);
             }
 
             return View(formModel);
@@ -118,43 +119,41 @@ namespace CORE.BackOffice.UI.Controllers
 
             try
             {
-                var ProfileDelete = new Profile();
-                ProfileDelete.UserModified = idUserCurrent;
-                _profileApplication.Edit(ProfileDelete);
+                _formApplication.Delete(Id);
                 var status = StatusReturn.Success;
-                return Json(new { Status = status.ToString(), modalCode = "Perfil", Message = Messages.DeleteSuccess });
+                return Json(new { Status = status.ToString(), modalCode = "Tela", Message = Messages.DeleteSuccess });
             }
             catch (FaultException ex)
             {
-                var status = StatusReturn.Warning; return Json(new { Status = status.ToString(), modalCode = "Perfil", Message = ex.Message });
+                var status = StatusReturn.Warning; return Json(new { Status = status.ToString(), modalCode = "Tela", Message = ex.Message });
             }
 
             catch (Exception ex)
             {
-                var status = StatusReturn.Error; return Json(new { Status = status.ToString(), modalCode = "Perfil", Message = ex.Message });
+                var status = StatusReturn.Error; return Json(new { Status = status.ToString(), modalCode = "Tela", Message = ex.Message });
             }
         }
 
 
         [HttpPost]
-        public ActionResult Export(ProfileFilterViewModel profileViewModel)
+        public ActionResult Export(FormFilterViewModel formViewModel)
         {
-            List<Profile> ProfileList = _profileApplication.Get(Mapper.Map<ProfileFilterViewModel, CORE.Domain.Entities.Profile>(profileViewModel));
-            List<ProfileViewModel> ProfileModelList = Mapper.Map<List<Profile>, List<ProfileViewModel>>(ProfileList);
+            List<Form> FormList = _formApplication.Get(Mapper.Map<FormFilterViewModel, Form>(formViewModel));
+            List<FormViewModel> FormModelList = Mapper.Map<List<Form>, List<FormViewModel>>(FormList);
 
-            switch (profileViewModel.TYPE_EXPORT)
+            switch (formViewModel.TYPE_EXPORT)
             {
                 case "PDF":
-                    var bytes = PdfSharpConvert(RenderRazorViewToString("Export", ProfileModelList));
+                    var bytes = PdfSharpConvert(RenderRazorViewToString("Export", FormModelList));
                     return new FileContentResult(bytes, "application/pdf") { FileDownloadName = "Export.pdf" };
 
                 case "XLS":
                     Response.AddHeader("content-disposition", "attachment; filename=Export.xls");
                     Response.ContentType = "application/ms-excel";
-                    return View(ProfileModelList);
+                    return View(FormModelList);
 
                 default:
-                    return View(ProfileModelList);
+                    return View(FormModelList);
 
             }
 

@@ -84,8 +84,9 @@ namespace CORE.BackOffice.UI.Controllers
                 LojaModel = Mapper.Map<Loja, LojaViewModel>(_lojaApplication.GetById(Id));
 
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                return PartialView("~/Views/Shared/_Error.cshtml", ex.Message);
             }
 
             return View(LojaModel);

@@ -30,7 +30,9 @@ namespace CORE.Application.Interfaces
         List<Form> Get();
         List<Form> Get(Form filter);
         Form GetById(int id);
+        int Create(Form entity);
         void Edit(Form entity);
+        void Delete(int id);
     }
 
     public interface IConfigurationApplication

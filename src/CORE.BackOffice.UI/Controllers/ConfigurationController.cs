@@ -31,7 +31,7 @@ namespace CORE.BackOffice.UI.Controllers
             {
                 configurationViewModel = Mapper.Map<ConfigurationSystem, ConfigurationViewModel>(_configurationApplication.GetConfiguration());
             }
-            catch { }
+            catch (Exception ex) { return PartialView("~/Views/Shared/_Error.cshtml", ex.Message); }
             return View(configurationViewModel);
         }
 

@@ -252,29 +252,28 @@ namespace CORE.BackOffice.UI.Controllers
                 {
                     foreach (var file in files)
                     {
-                        var fileName = string.Format("{0}-{1}-{2}-{3}", DateTime.Now.ToString("yyyyMMddhhmmss"), IdFuncionario, i, Path.GetFileName(file.FileName));
+                        var fileName = string.Format("{0}-{1}-{2}-{3}", DateTime.Now.ToString("yyyyMMddhhmmss"), IdFuncionario, i, Path.GetFileName(file?.FileName));
                         i++;
                         if (file != null && file.ContentLength > 0)
                         {
-                            var path = Server.MapPath("~/File/Uploads");
+                            var path = Server.MapPath("~/App_Data/Uploads");
                             var filePath = Path.Combine(path, fileName);
                             var directoryExists = Directory.Exists(path);
 
                             if (!directoryExists)
                             { Directory.CreateDirectory(path); }
 
+                            file.SaveAs(filePath);
+
                             var IdDocumentoReturno =
                                 _documentoApplication.Create(new Documento
                                 {
                                     IdFuncionario = IdFuncionario,
                                     Caminho = filePath,
-                                    Extensao = file.ContentType,
+                                    Extensao = MimeMapping.GetMimeMapping(file.FileName),
                                     Nome = Path.GetFileName(file.FileName),
                                     CreateUser = idUserCurrent
                                 });
-
-
-                            file.SaveAs(filePath);
 
                             ListDocumentoView.Add(new DocumentoViewModel()
                             {
@@ -342,7 +341,7 @@ namespace CORE.BackOffice.UI.Controllers
             }
             catch (FaultException exception)
             {
-                return null;
+                return HttpNotFound(exception.Message);
             }
         }
         #endregion

@@ -134,7 +134,7 @@ namespace CORE.BackOffice.UI.Controllers
             {
                 CargoReturn = Mapper.Map<Cargo, CargoViewModel>(_cargoApplication.GetById(Id));
             }
-            catch (Exception) { }
+            catch (Exception ex) { return PartialView("~/Views/Shared/_Error.cshtml", ex.Message); }
 
             return View(CargoReturn);
         }

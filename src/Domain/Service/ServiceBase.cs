@@ -1,11 +1,12 @@
 using CORE.Domain.Interfaces.Repositories;
 using CORE.Domain.Interfaces.Services;
 using System.Collections.Generic;
+using System.ServiceModel;
 
 namespace CORE.Domain.Service
 {
     /// <summary>
-    /// Regras comuns aos cadastros: repassa ao repositório; Get() sem filtro traz todos os registros
+    /// Regras comuns aos cadastros: repassa ao repositório; Get() sem filtro traz todos os registros, GetById de um id que não existe falha
     /// </summary>
     public class ServiceBase<T> : IServiceBase<T> where T : class, new()
     {
@@ -28,7 +29,7 @@ namespace CORE.Domain.Service
 
         public T GetById(int id)
         {
-            return _repository.GetById(id);
+            return _repository.GetById(id) ?? throw new FaultException("Registro não encontrado!");
         }
 
         public virtual int Create(T entity)

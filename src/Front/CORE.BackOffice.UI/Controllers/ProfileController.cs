@@ -162,8 +162,9 @@ namespace CORE.BackOffice.UI.Controllers
             { 
                 profileVm = Mapper.Map<CORE.Domain.Entities.Profile, ProfileViewModel>(_profileApplication.GetById(Id)); 
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                return PartialView("~/Views/Shared/_Error.cshtml", ex.Message);
             }
 
             return View(profileVm);
