@@ -144,6 +144,10 @@ where not exists (select 1 from profilexform x where x.IdProfile = 1 and x.IdFor
 
 insert into users (IdUser, IdProfile, Name, Login, Email, Password) values (1, 1, 'Administrador', 'admin', 'admin@core.local', 'admin') on conflict do nothing;
 
+-- As senhas ficam como hash bcrypt (o site as confere com BCrypt.Net): a do admin e as que ainda estiverem como foram digitadas
+create extension if not exists pgcrypto;
+update users set Password = crypt(Password, gen_salt('bf', 11)) where Password not like '$2_$%';
+
 select setval(pg_get_serial_sequence('configurationsystem', 'idconfigurationsystem'), (select max(IdConfigurationSystem) from configurationsystem));
 select setval(pg_get_serial_sequence('profile', 'idprofile'), (select max(IdProfile) from profile));
 select setval(pg_get_serial_sequence('users', 'iduser'), (select max(IdUser) from users));

@@ -12,6 +12,7 @@ namespace CORE.BackOffice.Tests
             var site = Site.Entrar();
             var login = Site.NovoUsuario("s1");
             var id = Site.Scalar<int>("select IdUser from users where Login = @login", new { login });
+            var senha = Site.Scalar<string>("select Password from users where IdUser = @id", new { id });
 
             Assert.Contains(login, site.Post("/User", "LOGIN_USER", login, "ID_PROFILE", "-1"));
             Assert.Contains("value=\"" + login + "\"", site.Get("/User/Edit/" + id));
@@ -19,7 +20,7 @@ namespace CORE.BackOffice.Tests
             Assert.Contains("Success", site.Post("/User/Edit/" + id, "ID_USER", id.ToString(), "NAME_USER", "Nome Alterado", "LOGIN_USER", login,
                 "EMAIL", "a@b.com", "DOCUMENT", "2", "PASSWORD_USER", "", "ID_PROFILE", "1", "FL_ACTIVE", "true"));
             Assert.Equal("Nome Alterado", Site.Scalar<string>("select Name from users where IdUser = @id", new { id }));
-            Assert.Equal("s1", Site.Scalar<string>("select Password from users where IdUser = @id", new { id }));
+            Assert.Equal(senha, Site.Scalar<string>("select Password from users where IdUser = @id", new { id }));
 
             Assert.Contains("Success", site.Post("/User/Delete/" + id));
             Assert.Equal(0, Site.Scalar<int>("select count(*) from users where IdUser = @id", new { id }));

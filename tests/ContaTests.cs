@@ -18,8 +18,10 @@ namespace CORE.BackOffice.Tests
             var site = Site.Entrar(login, "antiga");
             Assert.Contains("type=\"password\"", site.Get("/Account/ChangePassword"));
 
+            var guardada = Site.Scalar<string>("select Password from users where Login = @login", new { login });
+            Assert.NotEqual("antiga", guardada);
             Assert.Contains("Senha atual inválida!", site.Post("/Account/ChangePassword", "Password", "errada", "NewPassword", "nova", "ConfirmNewPassword", "nova"));
-            Assert.Equal("antiga", Site.Scalar<string>("select Password from users where Login = @login", new { login }));
+            Assert.Equal(guardada, Site.Scalar<string>("select Password from users where Login = @login", new { login }));
 
             Assert.Contains("Success", site.Post("/Account/ChangePassword", "Password", "antiga", "NewPassword", "nova", "ConfirmNewPassword", "nova"));
             Assert.Contains("Usuário ou senha inválido!", new Site().Post("/Login", "UserName", login, "Password", "antiga"));

@@ -41,7 +41,7 @@ namespace CORE.BackOffice.UI.Controllers
                 var retValue = _userApplication.SignIn(new User() { Login = login.UserName });
                 if (retValue != null)
                 {
-                    if (retValue.Password.Equals(login.Password))
+                    if (BCrypt.Net.BCrypt.Verify(login.Password ?? string.Empty, retValue.Password))
 
                     {
                         Autenticar(retValue);

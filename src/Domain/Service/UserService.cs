@@ -35,15 +35,31 @@ namespace CORE.Domain.Service
             return usuario;
         }
 
+        /// <summary>
+        /// As senhas são guardadas como hash bcrypt, nunca como foram digitadas; na alteração, senha vazia mantém a atual
+        /// </summary>
+        public override int Create(User user)
+        {
+            user.Password = BCrypt.Net.BCrypt.HashPassword(user.Password);
+            return base.Create(user);
+        }
+
+        public override void Edit(User user)
+        {
+            if (user.Password != null)
+                user.Password = BCrypt.Net.BCrypt.HashPassword(user.Password);
+            base.Edit(user);
+        }
+
         public void ChangePassword(User user, string newPassword)
         {
             var usuario = _repository.GetById(user.IdUser);
-            if (usuario == null || usuario.Password != user.Password)
+            if (usuario == null || !BCrypt.Net.BCrypt.Verify(user.Password ?? string.Empty, usuario.Password))
                 throw new FaultException("Senha atual inválida!");
             if (string.IsNullOrEmpty(newPassword))
                 throw new FaultException(Messages.ReqPassWord);
 
-            _userRepository.UpdatePassword(user.IdUser, newPassword);
+            _userRepository.UpdatePassword(user.IdUser, BCrypt.Net.BCrypt.HashPassword(newPassword));
         }
 
         /// <summary>
@@ -56,7 +72,7 @@ namespace CORE.Domain.Service
                 throw new FaultException("E-mail não cadastrado!");
 
             var senha = Guid.NewGuid().ToString("N").Substring(0, 8);
-            _userRepository.UpdatePassword(usuario.IdUser, senha);
+            _userRepository.UpdatePassword(usuario.IdUser, BCrypt.Net.BCrypt.HashPassword(senha));
 
             using (var smtp = new SmtpClient())
             using (var mensagem = new MailMessage())
