@@ -24,7 +24,8 @@ namespace CORE.Domain.Service
         }
 
         /// <summary>
-        /// Funcionários ativos entre 35 e 45 ou entre 80 e 90 dias da admissão, cujo vencimento ninguém deu ciente hoje
+        /// Funcionários ativos entre 35 e 45 ou entre 80 e 90 dias da admissão, cujo vencimento ninguém deu ciente hoje.
+        /// idCompany não filtra: nenhuma tabela guarda empresa (User.IdCompany é sempre 0), o sistema serve a uma só
         /// </summary>
         public List<Funcionario> PrazoDeExperienciaProximoDoVencimento(int idCompany)
         {
