@@ -2,14 +2,12 @@ using AutoMapper;
 using CORE.Application.Interfaces;
 using CORE.BackOffice.UI.Models;
 using CORE.BackOffice.UI.ViewModels.Form;
-using CORE.BackOffice.UI.ViewModels.Profile;
 using CORE.CrossCutting;
 using CORE.Domain.Entities;
 using System;
 using System.Collections.Generic;
 using System.ServiceModel;
 using System.Web.Mvc;
-using Profile = CORE.Domain.Entities.Profile;
 
 namespace CORE.BackOffice.UI.Controllers
 {
