@@ -71,13 +71,13 @@ namespace CORE.BackOffice.UI.Controllers
         {
             try
             {
-                var userCargo = _cargoApplication.Get(Mapper.Map<CargoFilterViewModel, Cargo>(CargoViewModel));
+                var cargos = _cargoApplication.Get(Mapper.Map<CargoFilterViewModel, Cargo>(CargoViewModel));
 
-                var UserViewModelList = Mapper.Map<List<Cargo>, List<CargoViewModel>>(userCargo);
+                var cargoViewModelList = Mapper.Map<List<Cargo>, List<CargoViewModel>>(cargos);
 
-                if (UserViewModelList.Count > 0)
+                if (cargoViewModelList.Count > 0)
                 {
-                    return PartialView("_ListCargo", UserViewModelList);
+                    return PartialView("_ListCargo", cargoViewModelList);
                 }
 
                 return PartialView("~/Views/Shared/_MessageRegisterNotFound.cshtml");
@@ -193,15 +193,15 @@ namespace CORE.BackOffice.UI.Controllers
         [HttpPost]
         public ActionResult Export(CargoFilterViewModel CargoViewModel)
         {
-            var userCargo = _cargoApplication.Get(Mapper.Map<CargoFilterViewModel, Cargo>(CargoViewModel));
-            var UserViewModelList = Mapper.Map<List<Cargo>, List<CargoViewModel>>(userCargo);
+            var cargos = _cargoApplication.Get(Mapper.Map<CargoFilterViewModel, Cargo>(CargoViewModel));
+            var cargoViewModelList = Mapper.Map<List<Cargo>, List<CargoViewModel>>(cargos);
 
 
             switch (CargoViewModel.TYPE_EXPORT)
             {
                 case "PDF":
                     {
-                        Byte[] bytes = PdfSharpConvert(RenderRazorViewToString("Export", UserViewModelList));
+                        Byte[] bytes = PdfSharpConvert(RenderRazorViewToString("Export", cargoViewModelList));
                         FileResult fileResult = new FileContentResult(bytes, "application/pdf");
                         fileResult.FileDownloadName = "Export.pdf";
                         return fileResult;
@@ -210,11 +210,11 @@ namespace CORE.BackOffice.UI.Controllers
                     {
                         Response.AddHeader("content-disposition", "attachment; filename=Export.xls");
                         Response.ContentType = "application/ms-excel";
-                        return View(UserViewModelList);
+                        return View(cargoViewModelList);
                     }
 
                 default:
-                    return View(UserViewModelList);
+                    return View(cargoViewModelList);
             }
         }
 

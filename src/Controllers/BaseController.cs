@@ -229,22 +229,22 @@ namespace CORE.BackOffice.UI.Controllers
             return new SelectList(lstTipoConta, "IdTipoConta", "Nome", idTipoConta);
         }
 
-        public SelectList DDLEstadoCivil(int? idSexo = -1, bool isSearch = true)
+        public SelectList DDLEstadoCivil(int? idEstadoCivil = -1, bool isSearch = true)
         {
-            var lstlstEstadoCivil = new List<Domain.Entities.EstadoCivil>();
+            var lstEstadoCivil = new List<Domain.Entities.EstadoCivil>();
 
             if (isSearch)
             {
-                lstlstEstadoCivil.Add(new Domain.Entities.EstadoCivil() { IdEstadoCivil = -1, Nome = "Todos" });
+                lstEstadoCivil.Add(new Domain.Entities.EstadoCivil() { IdEstadoCivil = -1, Nome = "Todos" });
             }
             else
             {
-                lstlstEstadoCivil.Add(new Domain.Entities.EstadoCivil() { IdEstadoCivil = -1, Nome = "Selecione" });
+                lstEstadoCivil.Add(new Domain.Entities.EstadoCivil() { IdEstadoCivil = -1, Nome = "Selecione" });
             }
 
-            lstlstEstadoCivil.AddRange(Domain.Entities.EstadoCivil.Get());
+            lstEstadoCivil.AddRange(Domain.Entities.EstadoCivil.Get());
 
-            return new SelectList(lstlstEstadoCivil, "IdEstadoCivil", "Nome", idSexo);
+            return new SelectList(lstEstadoCivil, "IdEstadoCivil", "Nome", idEstadoCivil);
         }
 
         public SelectList DDLSexo(int? idSexo = -1, bool isSearch = true)

@@ -13,7 +13,7 @@ namespace CORE.BackOffice.UI.Controllers
 {
     public class FormController : BaseController
     {
-        public FormController(IUserApplication userApplication, IProfileApplication ProfileApplication, IProfileXFormApplication ProfileXFormApplication, IFuncionarioApplication customerApplication, IFormApplication FormApplication, IConfigurationApplication configurationApplication) : base(userApplication, ProfileApplication, ProfileXFormApplication, customerApplication, FormApplication, configurationApplication)
+        public FormController(IUserApplication userApplication, IProfileApplication ProfileApplication, IProfileXFormApplication ProfileXFormApplication, IFuncionarioApplication funcionarioApplication, IFormApplication FormApplication, IConfigurationApplication configurationApplication) : base(userApplication, ProfileApplication, ProfileXFormApplication, funcionarioApplication, FormApplication, configurationApplication)
         {
         }
 
@@ -29,13 +29,13 @@ namespace CORE.BackOffice.UI.Controllers
             {
 
                 List<Form> form = _formApplication.Get(Mapper.Map<FormFilterViewModel, Form>(formViewModel));
-                List<FormViewModel> Index = Mapper.Map<List<Form>, List<FormViewModel>>(form);
+                List<FormViewModel> formModelList = Mapper.Map<List<Form>, List<FormViewModel>>(form);
 
 
-                if (Index.Count > 0)
+                if (formModelList.Count > 0)
                 {
 
-                    return PartialView("_ListForm", Index);
+                    return PartialView("_ListForm", formModelList);
                 }
 
                 return PartialView("~/Views/Shared/_MessageRegisterNotFound.cshtml");

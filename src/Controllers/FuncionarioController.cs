@@ -17,7 +17,7 @@ namespace CORE.BackOffice.UI.Controllers
 {
     public class FuncionarioController : BaseController
     {
-        public FuncionarioController(IUserApplication userApplication, IProfileApplication ProfileApplication, IProfileXFormApplication ProfileXFormApplication, IFuncionarioApplication customerApplication, IFormApplication FormApplication, IConfigurationApplication configurationApplication, IDocumentoApplication documentoApplication) : base(userApplication, ProfileApplication, ProfileXFormApplication, customerApplication, FormApplication, configurationApplication, documentoApplication)
+        public FuncionarioController(IUserApplication userApplication, IProfileApplication ProfileApplication, IProfileXFormApplication ProfileXFormApplication, IFuncionarioApplication funcionarioApplication, IFormApplication FormApplication, IConfigurationApplication configurationApplication, IDocumentoApplication documentoApplication) : base(userApplication, ProfileApplication, ProfileXFormApplication, funcionarioApplication, FormApplication, configurationApplication, documentoApplication)
         {
 
         }
@@ -31,23 +31,23 @@ namespace CORE.BackOffice.UI.Controllers
         }
 
         [HttpGet]
-        public ActionResult IndexGet(FuncionarioFilterViewModel customerViewModel)
+        public ActionResult IndexGet(FuncionarioFilterViewModel funcionarioFilterViewModel)
         {
-            return View("IndexF", customerViewModel);
+            return View("IndexF", funcionarioFilterViewModel);
         }
 
         [HttpPost]
-        public PartialViewResult Index(FuncionarioFilterViewModel customerViewModel)
+        public PartialViewResult Index(FuncionarioFilterViewModel funcionarioFilterViewModel)
         {
             try
             {
-                var customers = _funcionarioApplication.Get(Mapper.Map<FuncionarioFilterViewModel, Funcionario>(customerViewModel));
-                var customerViewModelList = Mapper.Map<List<Funcionario>, List<FuncionarioViewModel>>(customers);
+                var funcionarios = _funcionarioApplication.Get(Mapper.Map<FuncionarioFilterViewModel, Funcionario>(funcionarioFilterViewModel));
+                var funcionarioViewModelList = Mapper.Map<List<Funcionario>, List<FuncionarioViewModel>>(funcionarios);
 
 
-                if (customerViewModelList.Count > 0)
+                if (funcionarioViewModelList.Count > 0)
                 {
-                    return PartialView("_ListFuncionario", customerViewModelList);
+                    return PartialView("_ListFuncionario", funcionarioViewModelList);
                 }
 
                 return PartialView("~/Views/Shared/_MessageRegisterNotFound.cshtml");
@@ -65,18 +65,18 @@ namespace CORE.BackOffice.UI.Controllers
         [HttpGet]
         public ActionResult Create()
         {
-            var FuncionarioViewModel = new FuncionarioViewModel();
+            var funcionarioViewModel = new FuncionarioViewModel();
 
-            FuncionarioViewModel.Cargo = DDLCargo();
-            FuncionarioViewModel.Loja = DDLoja();
+            funcionarioViewModel.Cargo = DDLCargo();
+            funcionarioViewModel.Loja = DDLoja();
          
-            FuncionarioViewModel.Sexo = DDLSexo();
-            FuncionarioViewModel.EstadoCivil = DDLEstadoCivil();
-            FuncionarioViewModel.TipoConta = DDLTipoConta();
-            FuncionarioViewModel.Estado = DDLEstado();
+            funcionarioViewModel.Sexo = DDLSexo();
+            funcionarioViewModel.EstadoCivil = DDLEstadoCivil();
+            funcionarioViewModel.TipoConta = DDLTipoConta();
+            funcionarioViewModel.Estado = DDLEstado();
  
 
-            return View("~/Views/Funcionario/CreateF.cshtml", FuncionarioViewModel);
+            return View("~/Views/Funcionario/CreateF.cshtml", funcionarioViewModel);
         }
 
         [HttpPost]
@@ -123,8 +123,8 @@ namespace CORE.BackOffice.UI.Controllers
         [HttpGet]
         public ActionResult Detail(int Id)
         {
-            var FuncionarioViewModel = Mapper.Map<Funcionario, FuncionarioViewModel>(_funcionarioApplication.GetById(Id));
-            return View(FuncionarioViewModel);
+            var funcionarioViewModel = Mapper.Map<Funcionario, FuncionarioViewModel>(_funcionarioApplication.GetById(Id));
+            return View(funcionarioViewModel);
         }
 
         #endregion
@@ -134,16 +134,16 @@ namespace CORE.BackOffice.UI.Controllers
         [HttpGet]
         public ActionResult Edit(int Id)
         {
-            var FuncionarioViewModel = Mapper.Map<Funcionario, FuncionarioViewModel>(_funcionarioApplication.GetById(Id));
-            FuncionarioViewModel.Loja = DDLoja(FuncionarioViewModel.IdLoja);
-            FuncionarioViewModel.Cargo = DDLCargo(FuncionarioViewModel.IdCargo);
-            FuncionarioViewModel.Sexo = DDLSexo(FuncionarioViewModel.IdSexo);
-            FuncionarioViewModel.EstadoCivil = DDLEstadoCivil();
-            FuncionarioViewModel.TipoConta = DDLTipoConta();
-            FuncionarioViewModel.Estado = DDLEstado();
-            FuncionarioViewModel.ExperienviaVencer = DDLExperienviaVencer();
+            var funcionarioViewModel = Mapper.Map<Funcionario, FuncionarioViewModel>(_funcionarioApplication.GetById(Id));
+            funcionarioViewModel.Loja = DDLoja(funcionarioViewModel.IdLoja);
+            funcionarioViewModel.Cargo = DDLCargo(funcionarioViewModel.IdCargo);
+            funcionarioViewModel.Sexo = DDLSexo(funcionarioViewModel.IdSexo);
+            funcionarioViewModel.EstadoCivil = DDLEstadoCivil();
+            funcionarioViewModel.TipoConta = DDLTipoConta();
+            funcionarioViewModel.Estado = DDLEstado();
+            funcionarioViewModel.ExperienviaVencer = DDLExperienviaVencer();
 
-            return View(FuncionarioViewModel);
+            return View(funcionarioViewModel);
         }
 
         [HttpPost]
@@ -208,13 +208,13 @@ namespace CORE.BackOffice.UI.Controllers
         #region ExportToExcel
 
         [HttpPost]
-        public ActionResult ExportToExcel(FuncionarioFilterViewModel customerViewModel)
+        public ActionResult ExportToExcel(FuncionarioFilterViewModel funcionarioFilterViewModel)
         {
-            var customers = _funcionarioApplication.Get(Mapper.Map<FuncionarioFilterViewModel, Funcionario>(customerViewModel));
-            var customerViewModelList = Mapper.Map<List<Funcionario>, List<FuncionarioViewModel>>(customers);
+            var funcionarios = _funcionarioApplication.Get(Mapper.Map<FuncionarioFilterViewModel, Funcionario>(funcionarioFilterViewModel));
+            var funcionarioViewModelList = Mapper.Map<List<Funcionario>, List<FuncionarioViewModel>>(funcionarios);
 
             var gridView = new GridView();
-            gridView.DataSource = customerViewModelList;
+            gridView.DataSource = funcionarioViewModelList;
             gridView.DataBind();
 
             Response.ClearContent();

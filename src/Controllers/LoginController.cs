@@ -16,9 +16,9 @@ namespace CORE.BackOffice.UI.Controllers
     {
         private readonly IUserApplication _userApplication;
 
-        public LoginController(IUserApplication userAplication)
+        public LoginController(IUserApplication userApplication)
         {
-            _userApplication = userAplication;
+            _userApplication = userApplication;
         }
 
         public ActionResult Index()
@@ -38,13 +38,13 @@ namespace CORE.BackOffice.UI.Controllers
 
             try
             {
-                var retValue = _userApplication.SignIn(new User() { Login = login.UserName });
-                if (retValue != null)
+                var user = _userApplication.SignIn(new User() { Login = login.UserName });
+                if (user != null)
                 {
-                    if (BCrypt.Net.BCrypt.Verify(login.Password ?? string.Empty, retValue.Password))
+                    if (BCrypt.Net.BCrypt.Verify(login.Password ?? string.Empty, user.Password))
 
                     {
-                        Autenticar(retValue);
+                        Autenticar(user);
                         return Json(new { Status = "OK", Url = Url.Action("Index", "Home") }, JsonRequestBehavior.AllowGet);
                     }
                     else

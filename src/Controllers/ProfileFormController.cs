@@ -20,11 +20,11 @@ namespace CORE.BackOffice.UI.Controllers
         public ProfileFormController(IUserApplication userApplication,
                                      IProfileApplication ProfileApplication,
                                      IProfileXFormApplication ProfileXFormApplication,
-                                     IFuncionarioApplication customerApplication,
+                                     IFuncionarioApplication funcionarioApplication,
                                      IFormApplication FormApplication, 
                                      IConfigurationApplication configurationApplication)
 
-            : base(userApplication, ProfileApplication, ProfileXFormApplication, customerApplication, FormApplication, configurationApplication)
+            : base(userApplication, ProfileApplication, ProfileXFormApplication, funcionarioApplication, FormApplication, configurationApplication)
         {
         }
 

@@ -28,11 +28,11 @@ namespace CORE.BackOffice.UI.Controllers
 		public UserController(CORE.Application.Interfaces.IUserApplication userApplication,
 						      CORE.Application.Interfaces.IProfileApplication ProfileApplication,
 						      CORE.Application.Interfaces.IProfileXFormApplication ProfileXFormApplication,
-						      CORE.Application.Interfaces.IFuncionarioApplication customerApplication,
+						      CORE.Application.Interfaces.IFuncionarioApplication funcionarioApplication,
 						      CORE.Application.Interfaces.IFormApplication FormApplication,
                               CORE.Application.Interfaces.IConfigurationApplication configurationApplication)
 
-			: base(userApplication, ProfileApplication, ProfileXFormApplication, customerApplication, FormApplication, configurationApplication)
+			: base(userApplication, ProfileApplication, ProfileXFormApplication, funcionarioApplication, FormApplication, configurationApplication)
 		{
 		}
 
@@ -278,10 +278,10 @@ namespace CORE.BackOffice.UI.Controllers
 		public ActionResult Export(UserFilterViewModel userViewModel)
 		{
 			//Recuperando a lista do banco
-			var profile = _userApplication.Get(Mapper.Map<UserFilterViewModel, CORE.Domain.Entities.User>(userViewModel));
+			var users = _userApplication.Get(Mapper.Map<UserFilterViewModel, CORE.Domain.Entities.User>(userViewModel));
 
 			//Cast entidade para viewmodel
-			List<UserViewModel> ProfileVmList = Mapper.Map<List<CORE.Domain.Entities.User>, List<UserViewModel>>(profile);
+			List<UserViewModel> userVmList = Mapper.Map<List<CORE.Domain.Entities.User>, List<UserViewModel>>(users);
 
 			var typeExport = userViewModel.TYPE_EXPORT;
 
@@ -290,7 +290,7 @@ namespace CORE.BackOffice.UI.Controllers
 				case "PDF":
 
 					byte[] pdfContent =
-					PdfSharpConvert(RenderRazorViewToString("Export", ProfileVmList));
+					PdfSharpConvert(RenderRazorViewToString("Export", userVmList));
 
 					System.Web.Mvc.FileResult fileResult = new System.Web.Mvc.FileContentResult(pdfContent, "application/pdf")
 					{
@@ -304,10 +304,10 @@ namespace CORE.BackOffice.UI.Controllers
 					Response.AddHeader("content-disposition", "attachment; filename=Export.xls");
 					Response.ContentType = "application/ms-excel";
 
-					return View(ProfileVmList);
+					return View(userVmList);
 
 				default:
-					return View(ProfileVmList);
+					return View(userVmList);
 			}
 		}
 

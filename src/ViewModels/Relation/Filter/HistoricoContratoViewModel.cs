@@ -11,6 +11,6 @@ namespace CORE.BackOffice.UI.ViewModels.Relation.Filter
         public SelectList Status { get; set; }
         public int IdProduto { get; set; }
         [Display(Name = "Produto")]
-        public SelectList Produto2 { get; set; }
+        public SelectList Produto { get; set; }
     }
 }

@@ -10,7 +10,7 @@ namespace CORE.BackOffice.UI.ViewModels.Relation.Result
         [Display(Name = "Valor total cotizado no mês")]
         public decimal TotalCotizadoNoMes { get; set; }
         [Display(Name = "Valor do rendimento bruto no mês")]
-        public decimal RendimentoBrutoNoMe { get; set; }
+        public decimal RendimentoBrutoNoMes { get; set; }
         [Display(Name = "Valor do resgate bruto no mês")]
         public decimal ResgateBrutoNoMes { get; set; }
         [Display(Name = "Valor do saldo atual")]
