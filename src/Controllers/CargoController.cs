@@ -57,7 +57,7 @@ namespace CORE.BackOffice.UI.Controllers
             try
             {
                 Cargo.CreateUser = idUserCurrent;
-                var retValue = _cargoApplication.Create(Mapper.Map<CargoViewModel, Cargo>(Cargo));
+                _cargoApplication.Create(Mapper.Map<CargoViewModel, Cargo>(Cargo));
                 var status = StatusReturn.Success;
                 return Json(new { Status = status.ToString(), modalCode = "Cargo", Message = Messages.CreateSuccess });
             }

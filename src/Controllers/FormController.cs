@@ -59,7 +59,7 @@ namespace CORE.BackOffice.UI.Controllers
             try
             {
                 form.CREATE_USER = idUserCurrent;
-                var returnValue = _formApplication.Create(Mapper.Map<FormViewModel, Form>(form));
+                _formApplication.Create(Mapper.Map<FormViewModel, Form>(form));
                 var status = StatusReturn.Success;
                 return Json(new { Status = status.ToString(), modalCode = "Tela", Message = Messages.CreateSuccess });
             }

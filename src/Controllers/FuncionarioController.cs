@@ -96,7 +96,7 @@ namespace CORE.BackOffice.UI.Controllers
                     funcionarioDomain.UserCienteVencExperiencia = null;
                 }
 
-                var IdfuncionarioReturno = _funcionarioApplication.Create(funcionarioDomain);
+                _funcionarioApplication.Create(funcionarioDomain);
 
                 var status = StatusReturn.Success;
 
@@ -258,9 +258,7 @@ namespace CORE.BackOffice.UI.Controllers
                         {
                             var path = Server.MapPath("~/App_Data/Uploads");
                             var filePath = Path.Combine(path, fileName);
-                            var directoryExists = Directory.Exists(path);
-
-                            if (!directoryExists)
+                            if (!Directory.Exists(path))
                             { Directory.CreateDirectory(path); }
 
                             file.SaveAs(filePath);

@@ -95,14 +95,14 @@ namespace CORE.BackOffice.UI.Controllers
             catch (FaultException ex)
             {
                 pass.Status = StatusReturn.Warning;
-                pass.Message = ex.Message.ToString();
+                pass.Message = ex.Message;
                 return View(pass);
 
             }
             catch (Exception ex)
             {
                 pass.Status = StatusReturn.Error;
-                pass.Message = ex.Message.ToString();
+                pass.Message = ex.Message;
                 return View(pass);
             }
             pass.Status = StatusReturn.Success;

@@ -57,7 +57,7 @@ namespace CORE.BackOffice.UI.Controllers
             try
             {
                 Loja.CreateUser = idUserCurrent;
-                var retValue = _lojaApplication.Create(Mapper.Map<LojaViewModel, Loja>(Loja));
+                _lojaApplication.Create(Mapper.Map<LojaViewModel, Loja>(Loja));
                 var status = StatusReturn.Success;
                 return Json(new { Status = status.ToString(), modalCode = "Loja", Message = Messages.CreateSuccess });
             }

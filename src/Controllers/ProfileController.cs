@@ -110,7 +110,7 @@ namespace CORE.BackOffice.UI.Controllers
                 profile.CreateUser = idUserCurrent;
 
                 //Chamando a aplicacao para cadastrar no banco de dados
-                int result = _profileApplication.Create(Mapper.Map<ProfileViewModel, CORE.Domain.Entities.Profile>(profile));
+                _profileApplication.Create(Mapper.Map<ProfileViewModel, CORE.Domain.Entities.Profile>(profile));
 
                 StatusReturn status = StatusReturn.Success;
 

@@ -14,7 +14,7 @@ using System.Web.UI.WebControls;
 
 namespace CORE.BackOffice.UI.Controllers
 {
-    [System.Web.Mvc.AuthorizeAttribute]
+    [Authorize]
     public class ProfileFormController : BaseController
     {
         public ProfileFormController(IUserApplication userApplication,
@@ -94,7 +94,7 @@ namespace CORE.BackOffice.UI.Controllers
             {
                 profileForm.CREATE_USER = idUserCurrent;
 
-                int result = _profileXFormApplication.Create(Mapper.Map<ViewModels.ProfileForm.ProfileFormViewModel, ProfileXForm>(profileForm));
+                _profileXFormApplication.Create(Mapper.Map<ViewModels.ProfileForm.ProfileFormViewModel, ProfileXForm>(profileForm));
 
                 StatusReturn status = StatusReturn.Success;
 

@@ -114,7 +114,7 @@ namespace CORE.BackOffice.UI.Controllers
 				user.CREATE_USER = idUserCurrent;
 
 				//Chamando a aplicacao para cadastrar no banco de dados
-				int result = _userApplication.Create(Mapper.Map<UserViewModel, CORE.Domain.Entities.User>(user));
+				_userApplication.Create(Mapper.Map<UserViewModel, CORE.Domain.Entities.User>(user));
 
 				StatusReturn status = StatusReturn.Success;
 

@@ -11,8 +11,7 @@ namespace CORE.BackOffice.UI.ViewModelValidate
             {
                 if (DataNascimento > DateTime.Now)
                 {
-                    var memberName = "A data deve ser menor que a data atual";
-                    return new ValidationResult(memberName, new[] { "DataNascimento" });
+                    return new ValidationResult("A data deve ser menor que a data atual", new[] { "DataNascimento" });
                 }
             }
             return ValidationResult.Success;
